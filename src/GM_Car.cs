@@ -65,7 +65,7 @@ public class GM_Car : MonoBehaviour
         }
         else if (value == 2) // Создание машин на 2 лайне с нужными параметрами
         {
-            Car car = Instantiate(first_car, new Vector3(16, -4.43f, 4), Quaternion.identity) as Car;
+            Car car = Instantiate(third_car, new Vector3(16, -4.43f, 4), Quaternion.identity) as Car;
             car.transform.localScale = new Vector3(1.2f,1.2f,1.2f);
             car.SpeedCar = speed_cars;
             car.CarPosition = value;
