@@ -8,6 +8,9 @@ public class GM : MonoBehaviour
         // Resets statics that otherwise carry values over from the previous run.
         GM_Car.speed_cars = 15f;
         GM_Car.sub = 0f;
+        GM_Car.timer = 1.5f;
+        BackgroundSroll.speed = 0.5f;
+        Player.speed_anim = 1;
     }
 
     // Update is called once per frame

@@ -88,7 +88,6 @@ public class JobTests
     public void CarsStartAtTheRightOfTheirLaneDriveLeftAndGoThreeSecondsLater()
     {
         NewGame();
-        GM_Car.timer = 1.5f; // as the program starts; other tests hold it back
         for (int i = 0; i < 100 && UnityEngine.Object.FindObjectsOfType<Car>().Length == 0; i++) Frames(1);
         var first = UnityEngine.Object.FindObjectsOfType<Car>().Single();
         Assert.Equal(16f, first.transform.position.x);
@@ -203,6 +202,9 @@ public class JobTests
         Assert.Equal(15.01f, GM_Car.speed_cars, 3);
         Assert.Equal(0.0004f, GM_Car.sub, 5);
         Assert.Equal(1, ScoreRating.score);
+        Assert.Equal(1.5f - 1f / 60f, GM_Car.timer, 3);
+        Assert.Equal(0.5f, BackgroundSroll.speed, 4);
+        Assert.Equal(1f, Scenes.player.GetComponent<Animator>().speed, 4);
     }
 
     [Fact]
