@@ -49,7 +49,7 @@ public class GM_Car : MonoBehaviour
     public void SpawnCar(int value){
         if( value == 0 ) // Создание машины на 1 лайне с нужными параметрами
         {
-            Car car = Instantiate(first_car, new Vector3(16, -1.8f, 0), Quaternion.identity) as Car;
+            Car car = Instantiate(first_car, new Vector3(16, -1.8f, 0), Quaternion.identity);
             car.transform.localScale = new Vector3(1f,1f,1f);
             car.SpeedCar = speed_cars;
             // Lane value is stored so a collision only counts in the same lane.
@@ -58,14 +58,14 @@ public class GM_Car : MonoBehaviour
         else if (value == 1) // Создание машины на 0 лайне с нужными параметрами
 
         {
-            Car car = Instantiate(second_car, new Vector3(16, -0.3f, 2), Quaternion.identity) as Car;
+            Car car = Instantiate(second_car, new Vector3(16, -0.3f, 2), Quaternion.identity);
             car.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
             car.SpeedCar = speed_cars;
             car.CarPosition = value;
         }
         else if (value == 2) // Создание машин на 2 лайне с нужными параметрами
         {
-            Car car = Instantiate(third_car, new Vector3(16, -4.43f, 4), Quaternion.identity) as Car;
+            Car car = Instantiate(third_car, new Vector3(16, -4.43f, 4), Quaternion.identity);
             car.transform.localScale = new Vector3(1.2f,1.2f,1.2f);
             car.SpeedCar = speed_cars;
             car.CarPosition = value;

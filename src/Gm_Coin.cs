@@ -23,17 +23,17 @@ public class Gm_Coin : MonoBehaviour
        // Same lane y and scale as the cars, so coins sit on the car lanes.
        if( value == 0 )
         {
-            Coin coin2 = Instantiate(coin, new Vector3(16, -1.8f, transform.position.z), Quaternion.identity) as Coin;
+            Coin coin2 = Instantiate(coin, new Vector3(16, -1.8f, transform.position.z), Quaternion.identity);
             coin2.transform.localScale = new Vector3(1f,1f,1f);
         }
         else if (value == 1)
         {
-            Coin coin2 = Instantiate(coin, new Vector3(16, -0.3f, transform.position.z), Quaternion.identity) as Coin;
+            Coin coin2 = Instantiate(coin, new Vector3(16, -0.3f, transform.position.z), Quaternion.identity);
             coin2.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
         }
         else if (value == 2)
         {
-            Coin coin2 = Instantiate(coin, new Vector3(16, -4.43f, transform.position.z), Quaternion.identity) as Coin;
+            Coin coin2 = Instantiate(coin, new Vector3(16, -4.43f, transform.position.z), Quaternion.identity);
             coin2.transform.localScale = new Vector3(1.2f,1.2f,1.2f);
         }
     }

@@ -144,6 +144,6 @@ public class Player : MonoBehaviour
 
     private void IsGrounded(){
         // проверка на землю
-        onGround = Physics2D.OverlapCircle((Vector2)groundCheck.position, checkRadius, whatIsGround);
+        onGround = Physics2D.OverlapCircle(groundCheck.position, checkRadius, whatIsGround);
     }
 }
