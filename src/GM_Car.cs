@@ -9,7 +9,6 @@ public class GM_Car : MonoBehaviour
     public Car second_car;
     public Car third_car;
     System.Random rand = new System.Random();
-    private int random_value;
     public static float sub;
     public static float timer = 1.5f; // таймер для запуска и создания машин
     public static float speed_cars = 15f; // скорости машины
@@ -25,8 +24,7 @@ public class GM_Car : MonoBehaviour
         //через NEXT random.Range(0,3) не работает, crash app
         if(timer <= 0){ // по истечении таймера таймер снова обновляется и с новой скоростью создаются машины
             // Next(3) gives 0, 1 or 2, matching the three lanes in SpawnCar.
-            random_value = rand.Next(3);
-            SpawnCar(random_value);
+            SpawnCar(rand.Next(3));
             // For example sub 0.5 gives a gap of 1 second before the next car.
             timer = 1.5f - sub;
         }

@@ -61,8 +61,7 @@ public class Player : MonoBehaviour
         }          
         if (Input.touchCount > 0){
              //получение информации о касании
-            Touch touch = new Touch();
-            touch = Input.GetTouch(0);
+            Touch touch = Input.GetTouch(0);
             // A swipe is judged from the start and end y of the first touch only; equal values do
             // nothing.
             if(touch.phase == TouchPhase.Began){ 
