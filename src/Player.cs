@@ -99,7 +99,7 @@ public class Player : MonoBehaviour
     }
     private void MoveUP(){
         // From Up nothing happens, so the player cannot leave the top lane.
-        if((int)currPosition == 0){ // с нулевого положения на 1 положение
+        if(currPosition == Position.Center){ // с нулевого положения на 1 положение
             currPosition = Position.Up;
             targetPosition = new Vector3(transform.position.x, transform.position.y+2, 0);
             transform.localScale = new Vector3(0.8f,0.8f,0.8f);
@@ -126,7 +126,7 @@ public class Player : MonoBehaviour
             // Passes 0, which makes Ground move down.
             ground.ChangePosition((int)currPosition);
         }
-        else if ((int)currPosition == 0){// с нулевого положения на 2 положение
+        else if (currPosition == Position.Center){// с нулевого положения на 2 положение
             currPosition = Position.Down;
             targetPosition = new Vector3(transform.position.x, transform.position.y-2, 3);
             transform.localScale = new Vector3(1.2f,1.2f,1.2f);
