@@ -17,15 +17,15 @@ public class Ground : MonoBehaviour
     //Изменение позиции трассы (одна из 3 позиций)
     public void ChangePosition(int value){ 
         // Only value 1 moves the road up; 0 and 2 both move it down by two units.
-        int dec = 0;
+        int direction = 0;
         if(value == 1){
-            dec = 1;
+            direction = 1;
         }
         else{
-            dec = -1;
+            direction = -1;
         }
         // The z component is dropped, setting z to zero.
-        transform.position = new Vector3(transform.position.x, transform.position.y + 2 * dec);
+        transform.position = new Vector3(transform.position.x, transform.position.y + 2 * direction);
     }
     // Изменение размера трассы (одна из 3 позиций)
     public void ChangeScale(int value){ 
