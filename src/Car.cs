@@ -28,7 +28,8 @@ public class Car : MonoBehaviour
     // Update is called once per frame
     void Update()
     {   
-        // Re-issued every frame; the car is destroyed three seconds after the most recent call.
+        // Re-issued every frame, but each call keeps its own timer, so the car is destroyed three
+        // seconds after its first Update.
         Destroy(gameObject, 3f);
         // uodate vector
         target.x += distance * direction;
